@@ -8,6 +8,7 @@ public static partial class Scenes
 {
 	public static void Register()
 	{
+		Engine.AddScene("drive", Drive);
 	}
 
 	/// <summary>An object at a local position under parent.</summary>
