@@ -8,6 +8,20 @@ public static partial class Scenes
 {
 	public static void Register()
 	{
+		Engine.AddScene("MenuPage", MenuPageScene);
+		Engine.AddScene("menu", Menu);
+		Engine.AddScene("selectlevel", SelectLevel);
+		Engine.AddScene("store", StoreScene);
+		Engine.AddScene("settings", Settings);
+		Engine.AddScene("help", Help);
+		for (int i = 1; i <= 16; i++)
+			Engine.AddScene("level" + i, Level);
+		Engine.AddScene("gamewin", GameWin);
+		Engine.AddScene("Ingame", () => Add<Ingame>(Obj("Ingame")));
+		Engine.AddScene("LevelComplete", () => Add<LevelComplete>(Obj("LevelComplete")));
+		// Nothing tells what these two hold.
+		Engine.AddScene("LevelFail", () => { });
+		Engine.AddScene("DummyMenu", () => { });
 		Engine.AddScene("drive", Drive);
 	}
 
