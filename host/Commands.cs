@@ -63,8 +63,9 @@ public static class Commands
 				Engine.Wait(F(a[1]));
 				break;
 			case "show":
+				string name = string.Join(" ", a, 1, a.Length - 1);
 				foreach (GameObject go in Engine.Objects)
-					if (go.activeInHierarchy && (a.Length < 2 || go.name == a[1]))
+					if (go.activeInHierarchy && (name == "" || go.name == name))
 						Engine.Log(Describe(go));
 				break;
 			case "prefs":

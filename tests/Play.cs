@@ -9,7 +9,8 @@ using UnityEngine;
 /// </summary>
 static class Play
 {
-	public static void Start(string scene)
+	/// <summary>prepare runs on the fresh game, before the scene loads.</summary>
+	public static void Start(string scene, System.Action prepare = null)
 	{
 		Engine.Reset();
 		GoogleIAB.ResetForTest();
@@ -20,6 +21,8 @@ static class Play
 		GameController.TOTALSCORE = 0;
 		MenuPage.islevelcomplete = false;
 		Upgrade.truckNo = 1;
+		if (prepare != null)
+			prepare();
 		Scenes.Register();
 		Engine.LoadScene(scene);
 	}
@@ -32,4 +35,8 @@ static class Play
 	public static T Get<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
 
 	public static bool Printed(string text) { return Engine.Output.Exists(line => line.Contains(text)); }
+
+	public static int Count(string line) { return Engine.Output.FindAll(l => l == line).Count; }
+
+	public static float Alpha(string name) { return Get<GUITexture>(name).color.a; }
 }
