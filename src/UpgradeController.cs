@@ -177,9 +177,7 @@ public class UpgradeController : MonoBehaviour {
 			statusbutton2.text="$ "+truck2cost;
 			if(Upgrade.truckNo==2)
 				statusbutton.text="SELECTED";	
-			// This test runs after the SELECTED check and always overwrites it, so trucks 2-5
-			// never show SELECTED here; only truck 1 does.
-			if(savedtruck>=2)
+			else if(savedtruck>=2)
 				statusbutton.text="AVAILABLE";
 			else if(GameController.COINSCOLLECTED>=truck2cost)
 				statusbutton.text="BUY";
@@ -191,7 +189,7 @@ public class UpgradeController : MonoBehaviour {
 			statusbutton2.text="$ "+truck3cost;
 			if(Upgrade.truckNo==3)
 				statusbutton.text="SELECTED";
-			if(savedtruck>=3)
+			else if(savedtruck>=3)
 				statusbutton.text="AVAILABLE";
 			else  if(GameController.COINSCOLLECTED>=truck3cost)
 				statusbutton.text="BUY";
@@ -203,7 +201,7 @@ public class UpgradeController : MonoBehaviour {
 			statusbutton2.text="$ "+truck4cost;
 			if(Upgrade.truckNo==4)
 				statusbutton.text="SELECTED";
-			if(savedtruck>=4)
+			else if(savedtruck>=4)
 				statusbutton.text="AVAILABLE";
 			else  if(GameController.COINSCOLLECTED>=truck4cost)
 				statusbutton.text="BUY";
@@ -215,7 +213,7 @@ public class UpgradeController : MonoBehaviour {
 			statusbutton2.text="$ "+truck5cost;
 			if(Upgrade.truckNo==5)
 				statusbutton.text="SELECTED";
-			if(savedtruck>=5)
+			else if(savedtruck>=5)
 				statusbutton.text="AVAILABLE";
 			else if(GameController.COINSCOLLECTED>=truck5cost)
 				statusbutton.text="BUY";
