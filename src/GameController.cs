@@ -368,7 +368,7 @@ public class GameController : MonoBehaviour
        if(!LEVELFAIL){
            gamepaused = true;
           LEVELCOMPLETE=true;
-          showAndPlayLC();
+          ShareFactScript.obj.showFactNo(currentLevel);
        }
     }
     

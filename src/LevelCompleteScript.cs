@@ -173,6 +173,11 @@ public class LevelCompleteScript : MonoBehaviour
 	{
 	}
 
+	private void showadmob()
+	{
+		print("run actions level complete..");
+	}
+
 	private void calculateAndShowScore()
 	{
 		// Level 2 with a roll of 300 gives 2300. Coins are added to the total on top of that. Then
