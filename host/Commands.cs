@@ -80,7 +80,7 @@ public static class Commands
 
 	/// <summary>Where a click lands on the object: the middle of a GUITexture's rect, a GUIText's
 	/// place, or else the object's position seen from the main camera.</summary>
-	public static Vector3 ScreenPoint(GameObject go)
+	static Vector3 ScreenPoint(GameObject go)
 	{
 		if (go.guiTexture != null)
 		{

@@ -115,7 +115,7 @@ public class CarKitTests
 		float top = Car().CurrentSpeed;
 		Play.Run("wait 1");
 		Assert.True(Car().CurrentSpeed <= top + 1);
-		Play.Run("key e\nkey e");
+		Play.Run("key e");
 		Assert.Equal(2, Car().CurrentGear);
 		Play.Run("axis Vertical -1\nwait 3\naxis Vertical 0\nkey q\nwait 1\nkey q\nwait 1\naxis Vertical 1\nwait 2");
 		Assert.Equal(0, Car().CurrentGear);

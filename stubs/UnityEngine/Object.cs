@@ -148,8 +148,6 @@ namespace UnityEngine
 
 		public void StartCoroutine(string methodName) { Engine.StartCoroutine(this, Engine.Send(this, methodName) as IEnumerator); }
 
-		public void StartCoroutine(IEnumerator routine) { Engine.StartCoroutine(this, routine); }
-
 		public void print(object message) { Debug.Log(message); }
 	}
 
@@ -201,11 +199,7 @@ namespace UnityEngine
 			set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
