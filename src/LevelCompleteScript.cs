@@ -74,7 +74,6 @@ public class LevelCompleteScript : MonoBehaviour
 		// Everything starts hidden. Update checks activeInHierarchy, so no button reacts until
 		// showLCpage has run.
 		this.hideLCpage();
-		PromiseAdsManager.Instance.ShowAd(GameState.LEVEL_COMPLETE);
 	}
 
 	public void showLCpage()
@@ -176,18 +175,19 @@ public class LevelCompleteScript : MonoBehaviour
 	private void showadmob()
 	{
 		print("run actions level complete..");
+		PromiseAdsManager.Instance.ShowAd(GameState.LEVEL_COMPLETE);
 	}
 
 	private void calculateAndShowScore()
 	{
-		// Level 2 with a roll of 300 gives 2300. Coins are added to the total on top of that. Then
-		// the whole running total, not only this level's share, is added to the saved Money.
+		// Level 2 with a roll of 300 gives 2300. Coins are added to the total on top of that. Only
+		// this level's score is added to the saved Money, which the coins already hold.
 		GameController.LEVELSCORE = GameController.currentLevel * 1000 + UnityEngine.Random.Range(100, 500);
 		GameController.TOTALSCORE += GameController.LEVELSCORE + GameController.COINSCOLLECTED;
 		this.tscore.text = string.Empty + GameController.TOTALSCORE;
 		this.lscore.text = string.Empty + GameController.LEVELSCORE;
 		this.coins.text = string.Empty + GameController.COINSCOLLECTED;
-		PlayerPrefs.SetInt(GameEnums.Money, PlayerPrefs.GetInt(GameEnums.Money) + int.Parse(GameController.TOTALSCORE.ToString()));
+		PlayerPrefs.SetInt(GameEnums.Money, PlayerPrefs.GetInt(GameEnums.Money) + GameController.LEVELSCORE);
 	}
 
 	public void hideLCpage()

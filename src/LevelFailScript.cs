@@ -62,8 +62,6 @@ public class LevelFailScript : MonoBehaviour
 		this.replaybtn.pixelInset = new Rect(0f, 0f, (float)this.SCREEN_WIDTH * 0.15f, (float)this.SCREEN_WIDTH * 0.15f);
 		this.replaybtn.transform.position = new Vector3(0.44f, 0.3f, 12f);
 		this.hideLFpage();
-		// The ad request runs in Start, before the panel is shown.
-		PromiseAdsManager.Instance.ShowAd(GameState.LEVEL_FAIL);
 	}
 
 	public void showLFpage()
@@ -86,6 +84,7 @@ public class LevelFailScript : MonoBehaviour
 	private void showadmob()
 	{
 		print("run actions level fail..");
+		PromiseAdsManager.Instance.ShowAd(GameState.LEVEL_FAIL);
 	}
 
 	public void hideLFpage()

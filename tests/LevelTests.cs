@@ -150,8 +150,10 @@ public class LevelTests
 		Assert.Equal(score.ToString(), Text("TotalScore"));
 		Assert.Equal(500 + score, PlayerPrefs.GetInt(GameEnums.Money));
 		Assert.Equal(2, PlayerPrefs.GetInt(GameEnums.LevelsUnlocked));
+		Assert.False(Play.Printed("ads: show ad LEVEL_COMPLETE"));
 		Play.Run("wait 2");
 		Assert.True(Play.Printed("run actions level complete.."));
+		Assert.True(Play.Printed("ads: show ad LEVEL_COMPLETE"));
 		Play.Run("click playnext\nwait 2");
 		Assert.Equal("MenuPage", Application.loadedLevelName);
 		Assert.Equal(0f, Play.Find("level_all").transform.position.x, 2);
@@ -160,13 +162,28 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void EachCompletedLevelAddsOnlyItsOwnScoreToTheSavedMoney()
+	{
+		Play.Start("level1", () => { PlayerPrefs.SetInt(GameEnums.LevelsUnlocked, 1); PlayerPrefs.SetInt(GameEnums.Money, 500); });
+		Play.Run("wait 0.1");
+		Complete();
+		int first = int.Parse(Text("LevelScore"));
+		Play.Run("wait 2\nclick playnext\nwait 2\nclick level2\nwait 2\nclick Play_Upgrade\nwait 0.1");
+		Assert.Equal("level2", Application.loadedLevelName);
+		Complete();
+		Assert.Equal(500 + first + int.Parse(Text("LevelScore")), PlayerPrefs.GetInt(GameEnums.Money));
+	}
+
+	[Fact]
 	public void TimeUpShowsTheFailPageFreezesTheTruckAndItsButtonsWork()
 	{
 		Start("level1", 2);
 		Play.Run("axis Vertical 1");
 		LoadCarsAndGo();
+		Assert.False(Play.Printed("ads: show ad LEVEL_FAIL"));
 		Play.Run("wait 3.5");
 		Assert.True(GameController.timeup);
+		Assert.True(Play.Printed("ads: show ad LEVEL_FAIL"));
 		Assert.Equal("timeup", Play.Get<GUITexture>("crashbg").texture.name);
 		Assert.True(Play.Get<Rigidbody>("TRUCK").isKinematic);
 		float z = Truck.position.z;
