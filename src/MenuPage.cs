@@ -96,11 +96,11 @@ public class MenuPage : MonoBehaviour
 		// returning here, the menu opens straight on level select instead of the main page.
 		if (!MenuPage.islevelcomplete)
 		{
-			MenuPage.islevelcomplete = false;
 			this.MenuPageInAnimation();
 		}
 		else
 		{
+			MenuPage.islevelcomplete = false;
 			this.SLInAnimation();
 		}
 		// The menu ad is requested on every load of this scene, including returns through Home
