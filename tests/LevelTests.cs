@@ -164,8 +164,8 @@ public class LevelTests
 	[Fact]
 	public void EachCompletedLevelAddsOnlyItsOwnScoreToTheSavedMoney()
 	{
-		Play.Start("level1", () => { PlayerPrefs.SetInt(GameEnums.LevelsUnlocked, 1); PlayerPrefs.SetInt(GameEnums.Money, 500); });
-		Play.Run("wait 0.1");
+		Start();
+		PlayerPrefs.SetInt(GameEnums.Money, 500);
 		Complete();
 		int first = int.Parse(Text("LevelScore"));
 		Play.Run("wait 2\nclick playnext\nwait 2\nclick level2\nwait 2\nclick Play_Upgrade\nwait 0.1");
