@@ -36,18 +36,18 @@ public class GameWinScript : MonoBehaviour
 		this.moregamesbtn = GameObject.Find("moregames_lc").guiTexture;
 		// Both inset sides scale with screen width, so the button stays nearly square on any
 		// aspect ratio.
-		this.moregamesbtn.pixelInset = new Rect(0f, 0f, (float)this.SCREEN_WIDTH * 0.092f, (float)this.SCREEN_WIDTH * 0.095f);
+		this.moregamesbtn.pixelInset = new Rect(0f, 0f, this.SCREEN_WIDTH * 0.092f, this.SCREEN_WIDTH * 0.095f);
 		this.moregamesbtn.transform.position = new Vector3(0.29f, 0.05f, 2f);
 		this.homebtn = GameObject.Find("homebtn_texture").guiTexture;
-		this.homebtn.pixelInset = new Rect(0f, 0f, (float)this.SCREEN_WIDTH * 0.092f, (float)this.SCREEN_WIDTH * 0.095f);
+		this.homebtn.pixelInset = new Rect(0f, 0f, this.SCREEN_WIDTH * 0.092f, this.SCREEN_WIDTH * 0.095f);
 		this.homebtn.transform.position = new Vector3(0.67f, 0.05f, 2f);
 		this.tscore = GameObject.Find("TotalScore").guiText;
 		// Font size is 5% of screen height, rounded up: a height of 710 gives 36.
-		this.tscore.fontSize = Mathf.CeilToInt((float)this.SCREEN_HEIGHT * 0.05f);
+		this.tscore.fontSize = Mathf.CeilToInt(this.SCREEN_HEIGHT * 0.05f);
 		this.lscore = GameObject.Find("LevelScore").guiText;
-		this.lscore.fontSize = Mathf.CeilToInt((float)this.SCREEN_HEIGHT * 0.05f);
+		this.lscore.fontSize = Mathf.CeilToInt(this.SCREEN_HEIGHT * 0.05f);
 		this.coins = GameObject.Find("Coins").guiText;
-		this.coins.fontSize = Mathf.CeilToInt((float)this.SCREEN_HEIGHT * 0.05f);
+		this.coins.fontSize = Mathf.CeilToInt(this.SCREEN_HEIGHT * 0.05f);
 		this.tscore.gameObject.SetActive(true);
 		this.tscore.transform.position = new Vector3(0.635f, 0.272f, 3f);
 		this.lscore.transform.position = new Vector3(0.645f, 0.425f, 3f);

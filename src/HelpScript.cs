@@ -25,24 +25,24 @@ public class HelpScript : MonoBehaviour
 	private void Start()
 	{
 		this.loadingpage = GameObject.Find("loading").guiTexture;
-		this.loadingpage.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.loadingpage.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 		this.loadingpage.transform.position = new Vector3(0f, 0f, 100f);
 		// The loading cover stays hidden until a click starts loading level1.
 		this.loadingpage.gameObject.SetActive(false);
 		this.hscreen_1 = GameObject.Find("help_01").guiTexture;
-		this.hscreen_1.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.hscreen_1.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 		this.hscreen_1.transform.position = new Vector3(0f, 0f, 0f);
 		this.hscreen_2 = GameObject.Find("help_02").guiTexture;
-		this.hscreen_2.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.hscreen_2.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 		this.hscreen_2.transform.position = new Vector3(0f, 0f, 0f);
 		this.hscreen_3 = GameObject.Find("help_03").guiTexture;
-		this.hscreen_3.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.hscreen_3.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 		this.hscreen_3.transform.position = new Vector3(0f, 0f, 0f);
 		this.hscreen_4 = GameObject.Find("help_04").guiTexture;
-		this.hscreen_4.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.hscreen_4.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 		this.hscreen_4.transform.position = new Vector3(0f, 0f, 0f);
 		this.hscreen_5 = GameObject.Find("help_05").guiTexture;
-		this.hscreen_5.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.hscreen_5.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 		this.hscreen_5.transform.position = new Vector3(0f, 0f, 0f);
 		iTween.FadeTo(this.hscreen_1.gameObject, iTween.Hash(new object[]
 		{

@@ -48,25 +48,25 @@ public class LevelCompleteScript : MonoBehaviour
 		this.SCREEN_HEIGHT = Screen.height;
 		this.blackbg = GameObject.Find("blackbg2").guiTexture;
 		// A width of 1.1x placed at x -0.01 makes the dim layer overrun both screen edges.
-		this.blackbg.pixelInset = new Rect(0f, 0f, (float)this.SCREEN_WIDTH * 1.1f, (float)this.SCREEN_HEIGHT);
+		this.blackbg.pixelInset = new Rect(0f, 0f, this.SCREEN_WIDTH * 1.1f, this.SCREEN_HEIGHT);
 		this.blackbg.transform.position = new Vector3(-0.01f, 0f, 20f);
 		this.col = this.blackbg.color;
 		this.col.a = 0.4f;
 		this.blackbg.color = this.col;
 		this.lcbg = GameObject.Find("lcbg").guiTexture;
-		this.lcbg.pixelInset = new Rect(0f, 0f, (float)this.SCREEN_WIDTH * 0.5f, (float)this.SCREEN_HEIGHT * 0.8f);
+		this.lcbg.pixelInset = new Rect(0f, 0f, this.SCREEN_WIDTH * 0.5f, this.SCREEN_HEIGHT * 0.8f);
 		this.lcbg.transform.position = new Vector3(0.25f, 0.17f, 21f);
 		this.moregamesbtn = GameObject.Find("moregames_lc").guiTexture;
-		this.moregamesbtn.pixelInset = new Rect(0f, 0f, (float)this.SCREEN_WIDTH * 0.092f, (float)this.SCREEN_WIDTH * 0.092f);
+		this.moregamesbtn.pixelInset = new Rect(0f, 0f, this.SCREEN_WIDTH * 0.092f, this.SCREEN_WIDTH * 0.092f);
 		this.moregamesbtn.transform.position = new Vector3(0.63f, 0.08f, 22f);
 		this.lcstars = GameObject.Find("lcStars").guiTexture;
-		this.lcstars.pixelInset = new Rect(0f, 0f, (float)this.SCREEN_WIDTH * 0.3f, (float)this.SCREEN_WIDTH * 0.12f);
+		this.lcstars.pixelInset = new Rect(0f, 0f, this.SCREEN_WIDTH * 0.3f, this.SCREEN_WIDTH * 0.12f);
 		this.lcstars.transform.position = new Vector3(0.35f, 0.565f, 25f);
 		this.playnextbtn = GameObject.Find("playnext").guiTexture;
-		this.playnextbtn.pixelInset = new Rect(0f, 0f, (float)this.SCREEN_WIDTH * 0.1f, (float)this.SCREEN_WIDTH * 0.1f);
+		this.playnextbtn.pixelInset = new Rect(0f, 0f, this.SCREEN_WIDTH * 0.1f, this.SCREEN_WIDTH * 0.1f);
 		this.playnextbtn.transform.position = new Vector3(0.45f, 0.04f, 22f);
 		this.homebtn = GameObject.Find("homebtn_texture").guiTexture;
-		this.homebtn.pixelInset = new Rect(0f, 0f, (float)this.SCREEN_WIDTH * 0.092f, (float)this.SCREEN_WIDTH * 0.095f);
+		this.homebtn.pixelInset = new Rect(0f, 0f, this.SCREEN_WIDTH * 0.092f, this.SCREEN_WIDTH * 0.095f);
 		this.homebtn.transform.position = new Vector3(0.27f, 0.08f, 22f);
 		this.tscore = GameObject.Find("TotalScore").guiText;
 		this.lscore = GameObject.Find("LevelScore").guiText;
@@ -147,13 +147,13 @@ public class LevelCompleteScript : MonoBehaviour
 			}));
 			this.tscore.gameObject.SetActive(true);
 			this.tscore.transform.position = new Vector3(0.61f, 0.33f, 50f);
-			this.tscore.fontSize = Mathf.CeilToInt((float)this.SCREEN_HEIGHT * 0.03f);
+			this.tscore.fontSize = Mathf.CeilToInt(this.SCREEN_HEIGHT * 0.03f);
 			this.lscore.gameObject.SetActive(true);
 			this.lscore.transform.position = new Vector3(0.61f, 0.47f, 50f);
-			this.lscore.fontSize = Mathf.CeilToInt((float)this.SCREEN_HEIGHT * 0.03f);
+			this.lscore.fontSize = Mathf.CeilToInt(this.SCREEN_HEIGHT * 0.03f);
 			this.coins.gameObject.SetActive(true);
 			this.coins.transform.position = new Vector3(0.375f, 0.37f, 50f);
-			this.coins.fontSize = Mathf.CeilToInt((float)this.SCREEN_HEIGHT * 0.03f);
+			this.coins.fontSize = Mathf.CeilToInt(this.SCREEN_HEIGHT * 0.03f);
 			this.calculateAndShowScore();
 			base.Invoke("delayScore", 0.5f);
 			// A level unlocks only when it equals the saved unlock count, so replaying an earlier

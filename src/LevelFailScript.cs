@@ -33,7 +33,7 @@ public class LevelFailScript : MonoBehaviour
 		this.SCREEN_WIDTH = Screen.width;
 		this.SCREEN_HEIGHT = Screen.height;
 		this.blackbg = GameObject.Find("blackbg").guiTexture;
-		this.blackbg.pixelInset = new Rect(0f, 0f, (float)this.SCREEN_WIDTH * 1.1f, (float)this.SCREEN_HEIGHT);
+		this.blackbg.pixelInset = new Rect(0f, 0f, this.SCREEN_WIDTH * 1.1f, this.SCREEN_HEIGHT);
 		this.blackbg.transform.position = new Vector3(-0.01f, 0f, 10f);
 		this.col = this.blackbg.color;
 		// The dim layer starts fully transparent. FadeTo takes it to 40% opacity over 0.1 s after
@@ -50,16 +50,16 @@ public class LevelFailScript : MonoBehaviour
 			0.1f
 		}));
 		this.crashbg = GameObject.Find("crashbg").guiTexture;
-		this.crashbg.pixelInset = new Rect(0f, 0f, (float)this.SCREEN_WIDTH * 0.5f, (float)this.SCREEN_HEIGHT * 0.9f);
+		this.crashbg.pixelInset = new Rect(0f, 0f, this.SCREEN_WIDTH * 0.5f, this.SCREEN_HEIGHT * 0.9f);
 		this.crashbg.transform.position = new Vector3(0.25f, 0.1f, 11f);
 		this.homeBtn = GameObject.Find("HomeBtn").guiTexture;
-		this.homeBtn.pixelInset = new Rect(0f, 0f, (float)this.SCREEN_WIDTH * 0.09f, (float)this.SCREEN_WIDTH * 0.09f);
+		this.homeBtn.pixelInset = new Rect(0f, 0f, this.SCREEN_WIDTH * 0.09f, this.SCREEN_WIDTH * 0.09f);
 		this.homeBtn.transform.position = new Vector3(0.3f, 0.08f, 12f);
 		this.moregamesbtn = GameObject.Find("moregames_texture").guiTexture;
-		this.moregamesbtn.pixelInset = new Rect(0f, 0f, (float)this.SCREEN_WIDTH * 0.09f, (float)this.SCREEN_WIDTH * 0.09f);
+		this.moregamesbtn.pixelInset = new Rect(0f, 0f, this.SCREEN_WIDTH * 0.09f, this.SCREEN_WIDTH * 0.09f);
 		this.moregamesbtn.transform.position = new Vector3(0.61f, 0.08f, 12f);
 		this.replaybtn = GameObject.Find("replaybtn").guiTexture;
-		this.replaybtn.pixelInset = new Rect(0f, 0f, (float)this.SCREEN_WIDTH * 0.15f, (float)this.SCREEN_WIDTH * 0.15f);
+		this.replaybtn.pixelInset = new Rect(0f, 0f, this.SCREEN_WIDTH * 0.15f, this.SCREEN_WIDTH * 0.15f);
 		this.replaybtn.transform.position = new Vector3(0.44f, 0.3f, 12f);
 		this.hideLFpage();
 	}
