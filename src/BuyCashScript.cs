@@ -119,36 +119,36 @@ public class BuyCashScript : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
         {
 #if UNITY_ANDROID && !UNITY_EDITOR
-            Ray mrck = Camera.main.ScreenPointToRay(Input.mousePosition);
-            RaycastHit mrckhit;
-            if (Physics.Raycast(mrck, out mrckhit, 10000.0f))
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            RaycastHit raycastHit;
+            if (Physics.Raycast(ray, out raycastHit, 10000.0f))
             {
-                if (mrckhit.collider.gameObject.name == "BuyBtn1")
+                if (raycastHit.collider.gameObject.name == "BuyBtn1")
                 {
                     print("clicked 1st");
                     GoogleIAB.purchaseProduct("com.norvatec.carcarriertrailertruck.40kcash", "payload that gets stored and returned");
                     onTimeclick = true;
                 }
-                if (mrckhit.collider.gameObject.name == "BuyBtn2")
+                if (raycastHit.collider.gameObject.name == "BuyBtn2")
                 {
                     print("clicked 2st");
                     GoogleIAB.purchaseProduct("com.norvatec.carcarriertrailertruck.80kcash", "payload that gets stored and returned");
                     onTimeclick = true;
                 }
-                if (mrckhit.collider.gameObject.name == "BuyBtn3")
+                if (raycastHit.collider.gameObject.name == "BuyBtn3")
                 {
                     print("clicked 3st");
                     GoogleIAB.purchaseProduct("com.norvatec.carcarriertrailertruck.300kcash", "payload that gets stored and returned");
                     onTimeclick = true;
                 }
-                if (mrckhit.collider.gameObject.name == "BuyBtn4")
+                if (raycastHit.collider.gameObject.name == "BuyBtn4")
                 {
                     print("clicked 4st");
                     GoogleIAB.purchaseProduct("com.norvatec.carcarriertrailertruck.650kcash", "payload that gets stored and returned");
                     onTimeclick = true;
                 }
 
-                if (mrckhit.collider.gameObject.name == "BuyBtn5")
+                if (raycastHit.collider.gameObject.name == "BuyBtn5")
                 {
                     
                     GoogleIAB.purchaseProduct("com.norvatec.carcarriertrailertruck.noads", "payload that gets stored and returned");
