@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 17: the car kit, through the drive scene.</summary>
+/// <summary>The car kit, through the drive scene.</summary>
 public class CarKitTests
 {
 	static JControlledCar Car() { return Play.Get<JControlledCar>("Car"); }

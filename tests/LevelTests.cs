@@ -2,8 +2,8 @@ using System.Globalization;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 10 to 16, 18 and the level's part of 12: the level scenes, their pages and the
-/// ad-flow dummies.</summary>
+/// <summary>The level scenes with their truck, cars and camera, their pages and the ad-flow
+/// dummies.</summary>
 public class LevelTests
 {
 	static void Start(string level = "level1", int seconds = 60)

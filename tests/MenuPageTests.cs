@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 4: the MenuPage scene's pages and its cash store.</summary>
+/// <summary>The MenuPage scene's pages and its cash store.</summary>
 public class MenuPageTests
 {
 	const string ToLevelSelect = "wait 3\nclick PlayBtn\nwait 2";

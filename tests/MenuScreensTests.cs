@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 5 to 9 and the menu's part of 12: the old menu, garage, settings, store and help.</summary>
+/// <summary>The old menu with its backdrop and wheel, the garage, settings, store and help.</summary>
 public class MenuScreensTests
 {
 	static string Label(string name) { return Play.Get<GUIText>(name).text; }
