@@ -79,7 +79,7 @@ public class MenuPage : MonoBehaviour
 		MenuPage.Trainnumber = 1;
 		MenuPage.Levelnumber = 1;
 		// Unlock state is seeded before the Out animations run, because those, through
-		// TrainsVisibles, re-hide the truck art that Initiateplayerpref's lock handling touches.
+		// HideTrains, re-hide the truck art that Initiateplayerpref's lock handling touches.
 		this.Initiateplayerpref();
 		this.Initiateplayerpref();
 		// Every page is snapped off screen at load so that only the page Start chooses is then
@@ -674,7 +674,7 @@ public class MenuPage : MonoBehaviour
 			"easetype",
 			"easeOutExpo"
 		}));
-		this.TrainsVisibles();
+		this.HideTrains();
 		// Cash is looked up by name only when this page opens. The Buy handlers write through this
 		// field, so buying before the upgrade page has opened would hit a null reference.
 		this.Cash = GameObject.Find("Cash");
@@ -689,7 +689,7 @@ public class MenuPage : MonoBehaviour
 	private void UPOutAnimation()
 	{
 		this.upgradePages.SetActive(false);
-		this.TrainsVisibles();
+		this.HideTrains();
 		iTween.FadeTo(this.upgrade_bg.gameObject, iTween.Hash(new object[]
 		{
 			"alpha",
@@ -758,7 +758,7 @@ public class MenuPage : MonoBehaviour
 	/// Resets the truck page to a blank state: all trucks and locks are faded to zero alpha, and
 	/// the cost labels and Buy button are deactivated. Callers fade in whatever should show next.
 	/// </summary>
-	private void TrainsVisibles()
+	private void HideTrains()
 	{
 		iTween.FadeTo(this.train_1.gameObject, iTween.Hash(new object[]
 		{
@@ -1275,7 +1275,7 @@ public class MenuPage : MonoBehaviour
 							PlayerPrefs.SetInt(GameEnums.Money, PlayerPrefs.GetInt(GameEnums.Money) - 40000);
 							PlayerPrefs.SetString(GameEnums.Truck2unlocked, "true");
 							this.Cash.guiText.text = string.Empty + PlayerPrefs.GetInt(GameEnums.Money);
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.train_2.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1316,7 +1316,7 @@ public class MenuPage : MonoBehaviour
 							PlayerPrefs.SetInt(GameEnums.Money, PlayerPrefs.GetInt(GameEnums.Money) - 80000);
 							PlayerPrefs.SetString(GameEnums.Truck3unlocked, "true");
 							this.Cash.guiText.text = string.Empty + PlayerPrefs.GetInt(GameEnums.Money);
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.train_3.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1352,7 +1352,7 @@ public class MenuPage : MonoBehaviour
 							PlayerPrefs.SetInt(GameEnums.Money, PlayerPrefs.GetInt(GameEnums.Money) - 300000);
 							PlayerPrefs.SetString(GameEnums.Truck4unlocked, "true");
 							this.Cash.guiText.text = string.Empty + PlayerPrefs.GetInt(GameEnums.Money);
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.train_4.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1388,7 +1388,7 @@ public class MenuPage : MonoBehaviour
 							PlayerPrefs.SetInt(GameEnums.Money, PlayerPrefs.GetInt(GameEnums.Money) - 650000);
 							PlayerPrefs.SetString(GameEnums.Truck5unlocked, "true");
 							this.Cash.guiText.text = string.Empty + PlayerPrefs.GetInt(GameEnums.Money);
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.train_5.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1419,7 +1419,7 @@ public class MenuPage : MonoBehaviour
 					}
 				}
 				// The bound on Trainnumber keeps truck paging within 1 to 5. Each step calls
-				// TrainsVisibles first to hide every truck, lock and cost, then fades in only the
+				// HideTrains first to hide every truck, lock and cost, then fades in only the
 				// current truck or its lock.
 				if (raycastHit.collider.gameObject.name == "Next_Upgrade" && MenuPage.Trainnumber < 5)
 				{
@@ -1431,7 +1431,7 @@ public class MenuPage : MonoBehaviour
 						if (PlayerPrefs.GetString(GameEnums.Truck2unlocked) == "false")
 						{
 							base.print("train two unlock.....");
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.lock2_train.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1451,7 +1451,7 @@ public class MenuPage : MonoBehaviour
 						}
 						else
 						{
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.train_2.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1468,7 +1468,7 @@ public class MenuPage : MonoBehaviour
 					{
 						if (PlayerPrefs.GetString(GameEnums.Truck3unlocked) == "false")
 						{
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.lock3_train.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1484,7 +1484,7 @@ public class MenuPage : MonoBehaviour
 						}
 						else
 						{
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.train_3.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1501,7 +1501,7 @@ public class MenuPage : MonoBehaviour
 					{
 						if (PlayerPrefs.GetString(GameEnums.Truck4unlocked) == "false")
 						{
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.lock4_train.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1517,7 +1517,7 @@ public class MenuPage : MonoBehaviour
 						}
 						else
 						{
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.train_4.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1534,7 +1534,7 @@ public class MenuPage : MonoBehaviour
 					{
 						if (PlayerPrefs.GetString(GameEnums.Truck5unlocked) == "false")
 						{
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.lock5_train.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1550,7 +1550,7 @@ public class MenuPage : MonoBehaviour
 						}
 						else
 						{
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.train_5.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1571,7 +1571,7 @@ public class MenuPage : MonoBehaviour
 					// Truck 1 has no lock or price and is always playable.
 					if (MenuPage.Trainnumber == 1)
 					{
-						this.TrainsVisibles();
+						this.HideTrains();
 						iTween.FadeTo(this.train_1.gameObject, iTween.Hash(new object[]
 						{
 							"alpha",
@@ -1589,7 +1589,7 @@ public class MenuPage : MonoBehaviour
 						if (PlayerPrefs.GetString(GameEnums.Truck2unlocked) == "false")
 						{
 							base.print("train two unlock.....");
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.lock2_train.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1605,7 +1605,7 @@ public class MenuPage : MonoBehaviour
 						}
 						else
 						{
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.train_2.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1622,7 +1622,7 @@ public class MenuPage : MonoBehaviour
 					{
 						if (PlayerPrefs.GetString(GameEnums.Truck3unlocked) == "false")
 						{
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.lock3_train.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1638,7 +1638,7 @@ public class MenuPage : MonoBehaviour
 						}
 						else
 						{
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.train_3.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1655,7 +1655,7 @@ public class MenuPage : MonoBehaviour
 					{
 						if (PlayerPrefs.GetString(GameEnums.Truck4unlocked) == "false")
 						{
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.lock4_train.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
@@ -1671,7 +1671,7 @@ public class MenuPage : MonoBehaviour
 						}
 						else
 						{
-							this.TrainsVisibles();
+							this.HideTrains();
 							iTween.FadeTo(this.train_4.gameObject, iTween.Hash(new object[]
 							{
 								"alpha",
